@@ -2,6 +2,7 @@
 // Linux CNC 控制器是一台设备, 这里不连接它: 文件拷贝到代表控制器磁盘的文件夹下的 linuxPath,
 // 该文件夹由环境变量 SELMEVIO_CONTROLLER_DIR 指定, 默认为启动目录旁边的 LinuxController 文件夹。
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using EMLoggerOp;
@@ -34,6 +35,11 @@ namespace EMUtils._02_FileOp.Ext
         public string LocalBackupFolder = Path.Combine(Application.StartupPath, "LinuxBK");
 
         /// <summary>
+        /// 本进程放到控制器上的文件(控制器一侧的路径)
+        /// </summary>
+        public List<string> PutFiles = new List<string>();
+
+        /// <summary>
         /// 把本地文件放到控制器的linuxPath, 并在本地保留名为backupName的备份; 本地文件不存在时返回false
         /// </summary>
         public bool PutFileToLinuxAndLocalBK(string localFile, string backupName, string linuxPath)
@@ -46,6 +52,7 @@ namespace EMUtils._02_FileOp.Ext
             string target = Path.Combine(ControllerRoot, linuxPath.TrimStart('/'));
             Directory.CreateDirectory(Path.GetDirectoryName(target));
             File.Copy(localFile, target, true);
+            PutFiles.Add(target);
 
             Directory.CreateDirectory(LocalBackupFolder);
             File.Copy(localFile, Path.Combine(LocalBackupFolder, backupName), true);

@@ -66,12 +66,12 @@ namespace SelmeVio
                 if (File.Exists(strNcConfigPath))
                 {
                     NcAxisConfigPara = EMXMLConfig.ReadXMLFile<ManagerNcAxisConfig>(strNcConfigPath);
-                    for (int i = 0; i < nMaxGeneralAxisCount; i++)
+                }
+                for (int i = 0; i < nMaxGeneralAxisCount; i++)
+                {
+                    if (NcAxisConfigPara.standardNCAxisCtrlParasArr2[i] == null)
                     {
-                        if (NcAxisConfigPara.standardNCAxisCtrlParasArr2[i] == null)
-                        {
-                            NcAxisConfigPara.standardNCAxisCtrlParasArr2[i] = new StandardNCAxisCtrlPara();
-                        }
+                        NcAxisConfigPara.standardNCAxisCtrlParasArr2[i] = new StandardNCAxisCtrlPara();
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using IniParser;
 using IniParser.Model;
@@ -36,7 +37,7 @@ namespace SelmeVio.Tests
             File.WriteAllText(path, text);
         }
 
-        protected static IniData ReadIni(string path) => new FileIniDataParser().ReadFile(path);
+        protected static IniData ReadIni(string path) => new FileIniDataParser().ReadFile(path, Encoding.UTF8);
 
         /// <summary>
         /// 重新执行静态构造, 让只在首次使用时读文件的类再读一次

@@ -42,9 +42,9 @@ namespace SelmeVio
 
                     foreach (CutheadConfigData cutheadCof in ParaDatas)
                     {
-                        if (!CutheadConfigDataDic.Keys.Contains(cutheadCof.Name))
+                        if (!CutheadConfigDataDic.Keys.Contains(cutheadCof.ModelName))
                         {
-                            CutheadConfigDataDic.Add(cutheadCof.Name, cutheadCof);
+                            CutheadConfigDataDic.Add(cutheadCof.ModelName, cutheadCof);
                         }
                     }
                 }

@@ -104,8 +104,8 @@ namespace SelmeVio
             CutheadConfigDataDic.Clear();
             foreach (var kvp in LaserHeadDataList)
             {
-                if (!CutheadConfigDataDic.Keys.Contains(kvp.Name))
-                    CutheadConfigDataDic.Add(kvp.Name, kvp);
+                if (!CutheadConfigDataDic.Keys.Contains(kvp.ModelName))
+                    CutheadConfigDataDic.Add(kvp.ModelName, kvp);
             }
         }
 

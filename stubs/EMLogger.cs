@@ -7,7 +7,7 @@ namespace EMLoggerOp
 {
     public class EMLogger
     {
-        public static string LogFilePath = Path.Combine(Application.StartupPath, "EMLogger.log");
+        private static string LogFilePath = Path.Combine(Application.StartupPath, "EMLogger.log");
 
         private static readonly object lockObj = new object();
 

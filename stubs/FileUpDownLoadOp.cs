@@ -16,7 +16,7 @@ namespace EMUtils._02_FileOp.Ext
         /// <summary>
         /// 代表控制器磁盘的文件夹
         /// </summary>
-        public string ControllerRoot
+        private string ControllerRoot
         {
             get
             {
@@ -32,7 +32,7 @@ namespace EMUtils._02_FileOp.Ext
         /// <summary>
         /// 本地备份文件夹
         /// </summary>
-        public string LocalBackupFolder = Path.Combine(Application.StartupPath, "LinuxBK");
+        private string LocalBackupFolder = Path.Combine(Application.StartupPath, "LinuxBK");
 
         /// <summary>
         /// 本进程放到控制器上的文件(控制器一侧的路径)

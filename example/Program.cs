@@ -1,6 +1,5 @@
 using System;
 using EMUtils._02_FileOp.Ext;
-using SelmeVio;
 using SelmeVio.WriteIni;
 
 namespace SelmeVio.Example

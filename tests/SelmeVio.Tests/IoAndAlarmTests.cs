@@ -75,8 +75,6 @@ namespace SelmeVio.Tests
                 new CustomAlarmXmlObj { ID = 3 } } };
             CustomAlarmXmlOp.SaveFile();
             CustomAlarmXmlOp.CustomAlarms = null;
-            CustomAlarmXmlOp.DicCustomAlarmNotAllowHome.Clear();
-            CustomAlarmXmlOp.DicCustomAlarmNotAllowMove.Clear();
 
             CustomAlarmXmlOp.ReadCustomAlarmsFile();
 
@@ -88,6 +86,14 @@ namespace SelmeVio.Tests
             Assert.Equal("急停", CustomAlarmXmlOp.CustomAlarms.List[0].strChinese);
             Assert.Equal(new[] { 1 }, CustomAlarmXmlOp.DicCustomAlarmNotAllowHome.Keys);
             Assert.Equal(new[] { 2 }, CustomAlarmXmlOp.DicCustomAlarmNotAllowMove.Keys);
+
+            // 文件改为允许回零和运动后重新读入, 不再阻止
+            CustomAlarmXmlOp.CustomAlarms.List[0].bAllowHome = true;
+            CustomAlarmXmlOp.CustomAlarms.List[1].bAllowMove = true;
+            CustomAlarmXmlOp.SaveFile();
+            new CustomAlarmXmlOp().OnReadFile();
+            Assert.Empty(CustomAlarmXmlOp.DicCustomAlarmNotAllowHome);
+            Assert.Empty(CustomAlarmXmlOp.DicCustomAlarmNotAllowMove);
         }
 
         [Fact]

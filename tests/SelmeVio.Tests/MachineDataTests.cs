@@ -184,6 +184,11 @@ namespace SelmeVio.Tests
             CopyDeflutParamters.CopyFolder2(source, dest);
             Assert.Equal("edited a", File.ReadAllText(Path.Combine(dest, "a.of")));
             Assert.Equal("default b", File.ReadAllText(Path.Combine(dest, "b.of")));
+
+            // 子文件夹里缺少的文件也拷过去
+            WriteFile(Path.Combine(source, "Sub", "c.of"), "default c");
+            CopyDeflutParamters.CopyFolder2(source, dest);
+            Assert.Equal("default c", File.ReadAllText(Path.Combine(dest, "Sub", "c.of")));
         }
 
         [Fact]

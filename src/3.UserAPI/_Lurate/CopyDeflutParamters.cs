@@ -23,7 +23,11 @@ namespace SelmeVio
                 {
                     // Create destination path
                     string dest = System.IO.Path.Combine(destFolder, System.IO.Path.GetFileName(file));
-                    if (!System.IO.File.Exists(dest))
+                    if (System.IO.Directory.Exists(file))
+                    {
+                        CopyFolder2(file, dest);
+                    }
+                    else if (!System.IO.File.Exists(dest))
                     {
                         System.IO.File.Copy(file, dest);
                     }

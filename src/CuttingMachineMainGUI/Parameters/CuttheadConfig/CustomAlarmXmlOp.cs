@@ -51,6 +51,8 @@ namespace SelmeVio
             finally
             {
                 //整理两个常规的集合字典
+                DicCustomAlarmNotAllowHome.Clear();
+                DicCustomAlarmNotAllowMove.Clear();
                 if (CustomAlarms != null && CustomAlarms.List != null)
                 {
                     foreach (var val in CustomAlarms.List)

@@ -92,8 +92,7 @@ namespace SelmeVio
 
             for (int i = 0; i < nMaxGeneralAxisCount; i++)
             {
-                ref StandardNCAxisCtrlPara nc=ref NcAxisConfigPara.standardNCAxisCtrlParasArr2[i];
-                DownParameter_NC.WriteIniFile(ref nc, "扩展轴" + (i + 1), i + 2);
+                DownParameter_NC.WriteIniFile(ref NcAxisConfigPara.standardNCAxisCtrlParasArr2[i], "扩展轴" + (i + 1), i + 2);
             }
             if (UserParamtersOp.GlobalUserParamterOp.nCustomerMachineType == 1)
             {

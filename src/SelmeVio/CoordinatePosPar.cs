@@ -8,6 +8,6 @@ namespace SelmeVio
     {
         public double[] XPos = new double[11];
         public double[] YPos = new double[11];
-        public int CurCorIdx = new int();
+        public int CurCorIdx = 0;
     }
 }

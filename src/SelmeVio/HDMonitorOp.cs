@@ -38,8 +38,7 @@ namespace SelmeVio
                 List<BaseData> hardBaseDatas = new List<BaseData>();
                 for (int i = 0; i < hDMonitors.Count; i++)
                 {
-                    BaseData baseData = XmlData2BaseData(hDMonitors[i]);
-                    hardBaseDatas.Add(baseData);
+                    hardBaseDatas.Add(XmlData2BaseData(hDMonitors[i]));
                 }
                 return hardBaseDatas;
             }

@@ -11,8 +11,7 @@ namespace SelmeVio
 
         public int ToBit()
         {
-            int res = nLogicAxis1 + nLogicAxis2 * 2 + nLogicAxis3 * 4 + nLogicAxis4 * 8 + nLogicAxis5 * 16;
-            return res;
+            return nLogicAxis1 + nLogicAxis2 * 2 + nLogicAxis3 * 4 + nLogicAxis4 * 8 + nLogicAxis5 * 16;
         }
     }
 }

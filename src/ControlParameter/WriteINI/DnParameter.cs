@@ -106,8 +106,7 @@ namespace SelmeVio.WriteIni
         /// <returns></returns>
         public static double GetXAxisJogFastSpeed()
         {
-            double JOG_QUICKSPEED = Convert.ToDouble(xyzabConfigPara.axisX.sCNCAxisJogQuickVel);
-            return JOG_QUICKSPEED;
+            return xyzabConfigPara.axisX.sCNCAxisJogQuickVel;
         }
         /// <summary>
         /// X轴慢速的速度设置
@@ -115,8 +114,7 @@ namespace SelmeVio.WriteIni
         /// <returns></returns>
         public static double GetXAxisJogSlowSpeed()
         {
-            double JOG_SPEED = Convert.ToDouble(xyzabConfigPara.axisX.sCNCManualSlowSpeed);
-            return JOG_SPEED;
+            return xyzabConfigPara.axisX.sCNCManualSlowSpeed;
         }
         /// <summary>
         /// Y轴快速的速度设置
@@ -124,8 +122,7 @@ namespace SelmeVio.WriteIni
         /// <returns></returns>
         public static double GetYAxisJogFastSpeed()
         {
-            double JOG_QUICKSPEED = Convert.ToDouble(xyzabConfigPara.axisY.sCNCAxisJogQuickVel);
-            return JOG_QUICKSPEED;
+            return xyzabConfigPara.axisY.sCNCAxisJogQuickVel;
         }
 
 
@@ -135,8 +132,7 @@ namespace SelmeVio.WriteIni
         /// <returns></returns>
         public static double GetYAxisJogSlowSpeed()
         {
-            double JOG_SPEED = Convert.ToDouble(xyzabConfigPara.axisY.sCNCManualSlowSpeed);
-            return JOG_SPEED;
+            return xyzabConfigPara.axisY.sCNCManualSlowSpeed;
         }
     }
     public class Write_Other
@@ -157,12 +153,10 @@ namespace SelmeVio.WriteIni
             {
                 //在CNC的配置文件中，写入系统参数的值
                 FileOp.CNCNCIniFileWriteManager.IniWriteCNCValue("TRAJ","DEFAULT_VELOCITY", "3500");
-                double dMaxAccCNC = 0;
-                dMaxAccCNC = GetMaxValue(Convert.ToDouble(obj.axisX.sCNCAxisMaxAcc), Convert.ToDouble(obj.axisY.sCNCAxisMaxAcc));
+                double dMaxAccCNC = GetMaxValue(obj.axisX.sCNCAxisMaxAcc, obj.axisY.sCNCAxisMaxAcc);
 
                 FileOp.CNCNCIniFileWriteManager.IniWriteCNCValue("TRAJ", "MAX_ACCELERATION", dMaxAccCNC.ToString());
-                double dMaxVelCNC = 0;
-                dMaxVelCNC = GetMaxValue(Convert.ToDouble(obj.axisX.sCNCAxisMaxVel), Convert.ToDouble(obj.axisY.sCNCAxisMaxVel));
+                double dMaxVelCNC = GetMaxValue(obj.axisX.sCNCAxisMaxVel, obj.axisY.sCNCAxisMaxVel);
 
                 FileOp.CNCNCIniFileWriteManager.IniWriteCNCValue("TRAJ", "MAX_LINEAR_VELOCITY", dMaxVelCNC.ToString());
                 FileOp.CNCNCIniFileWriteManager.IniWriteCNCValue("TRAJ", "MAX_VELOCITY", "3500");
@@ -196,9 +190,7 @@ namespace SelmeVio.WriteIni
         /// <returns></returns>
         public static double GetMaxValue(double dValue1, double dValue2)
         {
-            double dMaxAccCNC = 0;
-            dMaxAccCNC = dValue1 > dValue2 ? dValue1 : dValue2;
-            return dMaxAccCNC;
+            return dValue1 > dValue2 ? dValue1 : dValue2;
         }
         public static void CopyCncAxisToNcAxis(ref CNCAxisParamter CncSourcesObj, ref StandardNCAxisCtrlPara NcObj,string strAxisName,double strID)
         {
@@ -281,8 +273,8 @@ namespace SelmeVio.WriteIni
             NcObj.sAxisAcc = CncSourcesObj.sCNCAxisAutoAcc;
             NcObj.sAxisDece = CncSourcesObj.sCNCAxisAutoAcc;
 
-            double dTimeAcc = Convert.ToDouble(CncSourcesObj.sCNCAxisAccUpTime)/1000;
-            double dAcc = Convert.ToDouble(CncSourcesObj.sCNCAxisAutoAcc);
+            double dTimeAcc = CncSourcesObj.sCNCAxisAccUpTime/1000;
+            double dAcc = CncSourcesObj.sCNCAxisAutoAcc;
             NcObj.sAxisJerk = dAcc / dTimeAcc;
             NcObj.sNCAxisMaxFerror = CncSourcesObj.sCNCAxisMaxFerror;
             NcObj.sAxisSoftLimitToleranceV2 = 1;

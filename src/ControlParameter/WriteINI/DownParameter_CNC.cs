@@ -31,10 +31,8 @@ namespace SelmeVio.WriteINI
 
             CNCNCIniFileWriteManager.IniWriteCNCValue(key, "AXIS_ENCODER_DIRECTION", axisObj.nCNCAxisEncoderDirection.ToString());
 
-            double tempScale = 0;
-            tempScale = axisObj.sCNCAxisThreadPitch / axisObj.sCNCAxisPlusePerCircle;
-            double nCNCAxisOutputScale = axisObj.nCNCAxisEncoderDirection == 1 ? tempScale : -tempScale;
-            axisObj.sCNCAxisOutputScale = nCNCAxisOutputScale;
+            double tempScale = axisObj.sCNCAxisThreadPitch / axisObj.sCNCAxisPlusePerCircle;
+            axisObj.sCNCAxisOutputScale = axisObj.nCNCAxisEncoderDirection == 1 ? tempScale : -tempScale;
             CNCNCIniFileWriteManager.IniWriteCNCValue(key, "OUTPUT_SCALE", axisObj.sCNCAxisOutputScale);
 
             CNCNCIniFileWriteManager.IniWriteCNCValue(key, "FERROR", axisObj.sCNCAxisMaxFerror);
@@ -57,34 +55,23 @@ namespace SelmeVio.WriteINI
             CNCNCIniFileWriteManager.IniWriteCNCValue(key, "JOG_MAX_VELOCITY", axisObj.sCNCAxisMaxVel);
             CNCNCIniFileWriteManager.IniWriteCNCValue(key, "MAX_ACCELERATION", axisObj.sCNCAxisMaxAcc);
             CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_DIRECTION", axisObj.nCNCAxisHomeDirection.ToString());
-            double tempHomeSearchVel = Math.Abs(Convert.ToDouble(axisObj.sCNCAxisHomeSearchVel));
-            double tempHomeLatchVel = Math.Abs(Convert.ToDouble(axisObj.sCNCAxisHomeLatchVel));
+            double tempHomeSearchVel = Math.Abs(axisObj.sCNCAxisHomeSearchVel);
+            double tempHomeLatchVel = Math.Abs(axisObj.sCNCAxisHomeLatchVel);
 
             if (axisObj.nCNCAxisHomeDirection == 0)
             {
-                CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_SEARCH_VEL", (tempHomeSearchVel).ToString());
-                CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_LATCH_VEL", ("-" + tempHomeLatchVel).ToString());
+                CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_SEARCH_VEL", tempHomeSearchVel.ToString());
+                CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_LATCH_VEL", "-" + tempHomeLatchVel);
             }
             else if (1 == axisObj.nCNCAxisHomeDirection)
             {
-                CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_SEARCH_VEL", ("-" + tempHomeSearchVel).ToString());
-                CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_LATCH_VEL", (tempHomeLatchVel).ToString());
+                CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_SEARCH_VEL", "-" + tempHomeSearchVel);
+                CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_LATCH_VEL", tempHomeLatchVel.ToString());
             }
-
-            double AbsHomePosOffset = 0;
-            try
-            {
-                AbsHomePosOffset = axisObj.AbsHomePosOffset;
-            }
-            catch
-            {
-                AbsHomePosOffset = 0;
-            }
-
 
             if (axisObj.nAxisHomeMode == 1)
             {
-                axisObj.sCNCAxisHomedPostion = AbsHomePosOffset;
+                axisObj.sCNCAxisHomedPostion = axisObj.AbsHomePosOffset;
                 axisObj.sCNCAxisHomeOffset = 0;
             }
             else

@@ -37,8 +37,7 @@ namespace SelmeVio.WriteINI
             FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(key, "DD_AXIS_JERK", (axisObj.sAxisJerk)); 
 
             FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(key, "DD_AXIS_TYPE", (axisObj.nAxisType.ToString()));
-            double dEncoderValue = 0;
-            dEncoderValue = axisObj.sAxisDistancePerCircle / axisObj.sAxisPlusePerCircle;
+            double dEncoderValue = axisObj.sAxisDistancePerCircle / axisObj.sAxisPlusePerCircle;
             double dOutputValue = axisObj.nAxisEncoderDirection == 1 ? dEncoderValue : -dEncoderValue;
             //设置编码器方向对
             FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(key, "DD_AXIS_OUTPUT_SCALE", (dOutputValue.ToString("")));

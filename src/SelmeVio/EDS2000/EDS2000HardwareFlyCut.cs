@@ -34,10 +34,10 @@ namespace SelmeVio.EDS2000
 
         public static ushort mmToCount(double mmValue)
         {
-            double aPus = Convert.ToDouble(XYZABConfig.xyzabConfigPara.axisX.sCNCAxisPlusePerCircle);
-            double aMm = Convert.ToDouble(XYZABConfig.xyzabConfigPara.axisX.sCNCAxisThreadPitch);
-            double bPus = Convert.ToDouble(XYZABConfig.xyzabConfigPara.axisY.sCNCAxisPlusePerCircle);
-            double bMm = Convert.ToDouble(XYZABConfig.xyzabConfigPara.axisY.sCNCAxisThreadPitch);
+            double aPus = XYZABConfig.xyzabConfigPara.axisX.sCNCAxisPlusePerCircle;
+            double aMm = XYZABConfig.xyzabConfigPara.axisX.sCNCAxisThreadPitch;
+            double bPus = XYZABConfig.xyzabConfigPara.axisY.sCNCAxisPlusePerCircle;
+            double bMm = XYZABConfig.xyzabConfigPara.axisY.sCNCAxisThreadPitch;
             double outData = mmValue / (aMm + bMm) * (aPus + bPus);
             if (outData >= 65535)
             {

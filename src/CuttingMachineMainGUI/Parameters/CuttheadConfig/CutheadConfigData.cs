@@ -156,13 +156,12 @@ namespace SelmeVio
         {
             try
             {
-                object dtObj = new object();
                 using (MemoryStream RamStream = new MemoryStream())
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(CutheadConfigData));
                     serializer.Serialize(RamStream, this);
                     RamStream.Seek(0, SeekOrigin.Begin);
-                    dtObj = serializer.Deserialize(RamStream);
+                    object dtObj = serializer.Deserialize(RamStream);
                     RamStream.Close();
                     return (CutheadConfigData)dtObj;
                 }

@@ -17,15 +17,15 @@ namespace SelmeVio
             {
                 if (BrandName == "嘉强")
                 {
-                    return 1;
+                    return (int)HeightSensorType.EDS88C1;
                 }
                 else
                 {
                     if (ModelName == "普雷Eco版仅调焦盒")
                     {
-                        return 1;
+                        return (int)HeightSensorType.EDS88C1;
                     }
-                    return 2;
+                    return (int)HeightSensorType.Prester;
                 }
             }
         }
@@ -48,7 +48,7 @@ namespace SelmeVio
         {
             get
             {
-                if (nFZoomControltypeV2 == 3 || nFZoomControltypeV2 == 10)
+                if (nFZoomControltypeV2 == (int)FocusType.HardwareCard || nFZoomControltypeV2 == (int)FocusType.ElectronicCard)
                     return true;
                 return false;
             }
@@ -60,7 +60,7 @@ namespace SelmeVio
         {
             get
             {
-                if (nFZoomControltypeV2 == 12)
+                if (nFZoomControltypeV2 == (int)FocusType.BSKE)
                     return true;
                 return false;
             }
@@ -73,7 +73,7 @@ namespace SelmeVio
         {
             get
             {
-                if (nFZoomControltypeV2 == 2)
+                if (nFZoomControltypeV2 == (int)FocusType.CutheadAnalog)
                     return true;
                 return false;
             }
@@ -85,7 +85,7 @@ namespace SelmeVio
         {
             get
             {
-                if (nFZoomControltypeV2 == 0 )
+                if (nFZoomControltypeV2 == (int)FocusType.Manual)
                     return true;
                 return false;
             }
@@ -94,14 +94,14 @@ namespace SelmeVio
         {
             get
             {
-                return nHeightSensorType == 1;
+                return nHeightSensorType == (int)HeightSensorType.EDS88C1;
             }
         }
         public bool IsPresterHeightSensor
         {
             get
             {
-                return nHeightSensorType == 2;
+                return nHeightSensorType == (int)HeightSensorType.Prester;
             }
         }
 

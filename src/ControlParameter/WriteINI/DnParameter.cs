@@ -249,7 +249,7 @@ namespace SelmeVio.WriteIni
                     NcObj.nAxisZHomeSignalType = 2;
                 }
             }
-            NcObj.nAxisHomeDirection = CncSourcesObj.nCNCAxisHomeDirection == 0 ? 1 : 0;
+            NcObj.nAxisHomeDirection = CncSourcesObj.nCNCAxisHomeDirection == (int)HomeDirection.Postive ? 1 : 0;
             NcObj.nAxisHomeMode = CncSourcesObj.nAxisHomeMode;
             NcObj.HomeBackDistance = CncSourcesObj.sCNCAxisHomeOffset;
             if (CncSourcesObj.nAxisHomeMode == 0)//闭环

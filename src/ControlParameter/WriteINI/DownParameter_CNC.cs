@@ -58,7 +58,7 @@ namespace SelmeVio.WriteINI
             double tempHomeSearchVel = Math.Abs(axisObj.sCNCAxisHomeSearchVel);
             double tempHomeLatchVel = Math.Abs(axisObj.sCNCAxisHomeLatchVel);
 
-            if (axisObj.nCNCAxisHomeDirection == 0)
+            if (axisObj.nCNCAxisHomeDirection == (int)HomeDirection.Postive)
             {
                 CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_SEARCH_VEL", tempHomeSearchVel.ToString());
                 CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_LATCH_VEL", "-" + tempHomeLatchVel);
@@ -95,7 +95,7 @@ namespace SelmeVio.WriteINI
             }
             else if (axisObj.nCNCAxisHomeSignal == 1)
             {
-                if (axisObj.nCNCAxisHomeDirection == 0)//正向
+                if (axisObj.nCNCAxisHomeDirection == (int)HomeDirection.Postive)//正向
                 {
                     CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_SIGNAL", "1");
                     CNCNCIniFileWriteManager.IniWriteCNCValue(key, "HOME_HIGH_LEVEL_TRIGGER", DownParameter_CNC.GetLimitLogic(axisObj.nCNCAxisLimitSignalLogic, true));
@@ -171,22 +171,22 @@ namespace SelmeVio.WriteINI
             int posLogic = 0;
             int negLogic = 0;
 
-            if (nCNCAxisLimitSignalLogic == 0)
+            if (nCNCAxisLimitSignalLogic == (int)LimitSignalLogic.BothNormalOpen)
             {
                 posLogic = 0;
                 negLogic = 0;
             }
-            else if (nCNCAxisLimitSignalLogic == 1)
+            else if (nCNCAxisLimitSignalLogic == (int)LimitSignalLogic.BothNormalClose)
             {
                 posLogic = 1;
                 negLogic = 1;
             }
-            else if (nCNCAxisLimitSignalLogic == 2)
+            else if (nCNCAxisLimitSignalLogic == (int)LimitSignalLogic.PositiveCloseNegativeOpen)
             {
                 posLogic = 1;
                 negLogic = 0;
             }
-            else if (nCNCAxisLimitSignalLogic == 3)
+            else if (nCNCAxisLimitSignalLogic == (int)LimitSignalLogic.PositiveOpenNegativeClose)
             {
                 posLogic = 0;
                 negLogic = 1;

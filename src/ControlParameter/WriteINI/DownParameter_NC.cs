@@ -55,7 +55,7 @@ namespace SelmeVio.WriteINI
             if (key == "AXIS_0")
             {
                 //NC的高度传感器类型为循迹的情况
-                if (AuxiliaryConfig.auxiliaryParaConfig.auxiliaryParameter.nHeightSensorType == 2)
+                if (AuxiliaryConfig.auxiliaryParaConfig.auxiliaryParameter.nHeightSensorType == (int)HeightSensorType.Prester)
                     FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(key, "BD_HEIGHT_TYPE", 0);
                 else //非循迹的情况
                     FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(key, "BD_HEIGHT_TYPE", FollowParaConfig.follwAxisCtrlPara.CalibrationTypeNC == 2 ? 1 : 0);

@@ -211,11 +211,11 @@ namespace SelmeVio
             if (_cutHeadFocusDic.Keys.Contains(modelName))
             {
                 var getType = _cutHeadFocusDic[modelName];
-                if (getType == 0)
+                if (getType == (int)FocusType.Manual)
                 {
                     return "手动控制";
                 }
-                if (getType == 2)
+                if (getType == (int)FocusType.CutheadAnalog)
                 {
                     return "轴控制";
                 }

@@ -102,10 +102,10 @@ namespace SelmeVio
         private static void UpdateDictionary()
         {
             CutheadConfigDataDic.Clear();
-            foreach (var kvp in LaserHeadDataList)
+            foreach (var cutheadCof in LaserHeadDataList)
             {
-                if (!CutheadConfigDataDic.Keys.Contains(kvp.ModelName))
-                    CutheadConfigDataDic.Add(kvp.ModelName, kvp);
+                if (!CutheadConfigDataDic.Keys.Contains(cutheadCof.ModelName))
+                    CutheadConfigDataDic.Add(cutheadCof.ModelName, cutheadCof);
             }
         }
 

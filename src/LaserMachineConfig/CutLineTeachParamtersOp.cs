@@ -26,8 +26,9 @@ namespace SelmeVio
                     cutLineTeachParamterSt = new CutLineTeachParamterSt();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + ofFilePath, true);
                 cutLineTeachParamterSt = new CutLineTeachParamterSt();
             }
         }

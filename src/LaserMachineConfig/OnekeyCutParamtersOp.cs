@@ -25,8 +25,9 @@ namespace SelmeVio
                     oneKeyCutParamtersSt = new OneKeyCutParamtersSt();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + ofFilePath, true);
                 oneKeyCutParamtersSt = new OneKeyCutParamtersSt();
             }
         }

@@ -177,8 +177,9 @@ namespace SelmeVio
                 {
                     plateConfigInst = EMXMLConfig.ReadXMLFile<PlateSignalConfig>(PlateConfigFilePath);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + PlateConfigFilePath, true);
                     plateConfigInst = new PlateSignalConfig();
                 }
             }

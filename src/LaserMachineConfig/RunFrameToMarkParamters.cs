@@ -24,7 +24,8 @@ namespace SelmeVio
                     runFrameToMarkParamters = new RunFrameToMarkParamters();
                 }
             }
-            catch (Exception ) {
+            catch (Exception ex) {
+                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + strFilePath, true);
                 runFrameToMarkParamters = new RunFrameToMarkParamters();
             }
             finally

@@ -36,8 +36,9 @@ namespace SelmeVio
                     BreakInfoParamter = new BreakInfo();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + BreakInfoParamterFilePath, true);
                 BreakInfoParamter = new BreakInfo();
             }
         }

@@ -31,8 +31,9 @@ namespace SelmeVio
                     controlPanelParamter = new ControlPanelParamter();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + controlPanelParamterFilePath, true);
                 controlPanelParamter = new ControlPanelParamter();
             }
         }

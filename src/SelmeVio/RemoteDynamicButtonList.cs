@@ -38,8 +38,9 @@ namespace SelmeVio
                     remoteDynamicButtonList = RemoteDynamicButtonList.GetDefault();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + strFilePath, true);
                 remoteDynamicButtonList = RemoteDynamicButtonList.GetDefault();
             }
         }

@@ -100,10 +100,12 @@ namespace SelmeVio.Tests
         public void CustomAlarms_DamagedFileGivesEmptyList()
         {
             WriteFile(Config("LinuxWarningUser.xml"), "<damaged");
+            int lines = LogLines();
 
             CustomAlarmXmlOp.ReadCustomAlarmsFile();
 
             Assert.Empty(CustomAlarmXmlOp.CustomAlarms.List);
+            Assert.True(LogLines() > lines);
         }
     }
 }

@@ -52,7 +52,7 @@ namespace SelmeVio.Tests
 
         [Theory]
         [InlineData(1, 2500)]
-        [InlineData(1000, 32767)]
+        [InlineData(1000, 65535)]
         [InlineData(0, 1)]
         public void FlyCut_MmToCountFromPulseAndPitch(double mm, int count)
         {

@@ -32,6 +32,18 @@ namespace SelmeVio.Tests
             Assert.Equal("-10", ini["AXIS_0"]["DD_NEG_SOFT_LIMIT"]);
         }
 
+        [Fact]
+        public void Write2Ini_ZFollowDecelerationIsZDeceleration()
+        {
+            ManagerNcAxisConfig.NcAxisConfigPara.axisZ.sAxisAcc = 3000;
+            ManagerNcAxisConfig.NcAxisConfigPara.axisZ.sAxisDece = 1500;
+
+            var ini = WriteNcIni();
+
+            Assert.Equal("3000", ini["AXIS_0"]["DD_FOLLOW_ACC"]);
+            Assert.Equal("1500", ini["AXIS_0"]["DD_FOLLOW_DCC"]);
+        }
+
         [Theory]
         [InlineData("普雷", 2, "0")] //循迹
         [InlineData("嘉强", 2, "1")]

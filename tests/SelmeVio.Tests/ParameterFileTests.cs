@@ -145,8 +145,10 @@ namespace SelmeVio.Tests
             }
             else
             {
+                int lines = LogLines();
                 f.Reload();
                 Assert.Equal(f.Default, f.Read());
+                Assert.True(LogLines() > lines);//读取出错写入日志
             }
         }
 

@@ -37,6 +37,12 @@ namespace SelmeVio.Tests
             File.WriteAllText(path, text);
         }
 
+        protected static int LogLines()
+        {
+            string log = Path.Combine(Startup, "EMLogger.log");
+            return File.Exists(log) ? File.ReadAllLines(log).Length : 0;
+        }
+
         protected static IniData ReadIni(string path) => new FileIniDataParser().ReadFile(path, Encoding.UTF8);
 
         /// <summary>

@@ -91,7 +91,7 @@ namespace SelmeVio.WriteINI
             FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(strSection, "DD_FOLLOW_VEL", follwAxisCtrlPara.AxisFollowVelocity);
             //跟随加速度取值与Z轴高速加速度一致
             FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(strSection, "DD_FOLLOW_ACC", _standardaxisCtrlPara.sAxisAcc);
-            FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(strSection, "DD_FOLLOW_DCC", _standardaxisCtrlPara.sAxisAcc);//跟随减速度
+            FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(strSection, "DD_FOLLOW_DCC", _standardaxisCtrlPara.sAxisDece);//跟随减速度
             FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(strSection, "DD_FOLLOW_JERK", (_standardaxisCtrlPara.sAxisJerk));
             FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(strSection, "DD_FOLLOW_KI", 0);
             FileOp.CNCNCIniFileWriteManager.IniWriteNCValue(strSection, "DD_FOLLOW_KD", 0);

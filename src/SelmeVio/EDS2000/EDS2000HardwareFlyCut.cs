@@ -41,7 +41,7 @@ namespace SelmeVio.EDS2000
             double outData = mmValue / (aMm + bMm) * (aPus + bPus);
             if (outData >= 65535)
             {
-                outData = 32767;
+                outData = 65535;
             }
             else if (outData <= 0)
             {

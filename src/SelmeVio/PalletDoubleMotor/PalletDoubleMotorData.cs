@@ -127,8 +127,9 @@ namespace SelmeVio.PalletDoubleMotor
                     inst = EMXMLConfig.ReadXMLFile<PalletDoubleMotorData>(ofFilePath);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + ofFilePath, true);
                 inst = new PalletDoubleMotorData();
             }
         }

@@ -44,8 +44,9 @@ namespace SelmeVio
                     CustomAlarms = new CustomAlarmXml();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + strFilePath, true);
                 CustomAlarms = new CustomAlarmXml();
             }
             finally

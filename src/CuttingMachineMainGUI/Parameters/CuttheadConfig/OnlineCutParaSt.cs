@@ -75,8 +75,9 @@ namespace SelmeVio
                     onlineCutParaSt = EMXMLConfig.ReadXMLFile<OnlineCutParaSt>(strFilePath);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + strFilePath, true);
                 onlineCutParaSt = new OnlineCutParaSt();
             }
         }

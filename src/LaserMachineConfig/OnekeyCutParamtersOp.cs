@@ -27,7 +27,7 @@ namespace SelmeVio
             }
             catch (Exception ex)
             {
-                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + ofFilePath, true);
+                EMLogger.LogException("读取文件出错，使用默认参数：" + ex.Message + "==>" + ofFilePath, true);
                 oneKeyCutParamtersSt = new OneKeyCutParamtersSt();
             }
         }

@@ -179,7 +179,7 @@ namespace SelmeVio
                 }
                 catch (Exception ex)
                 {
-                    EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + PlateConfigFilePath, true);
+                    EMLogger.LogException("读取文件出错，使用默认参数：" + ex.Message + "==>" + PlateConfigFilePath, true);
                     plateConfigInst = new PlateSignalConfig();
                 }
             }

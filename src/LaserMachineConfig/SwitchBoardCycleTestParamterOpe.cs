@@ -25,7 +25,7 @@ namespace SelmeVio
                     st = new SwitchBoardCycleTestParamterSt();
                 }
             }
-            catch (Exception ex) { EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + strFilePath, true); st = new SwitchBoardCycleTestParamterSt(); }
+            catch (Exception ex) { EMLogger.LogException("读取文件出错，使用默认参数：" + ex.Message + "==>" + strFilePath, true); st = new SwitchBoardCycleTestParamterSt(); }
         }
         public static void SaveFile()
         {

@@ -33,7 +33,7 @@ namespace SelmeVio
             }
             catch (Exception ex)
             {
-                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + controlPanelParamterFilePath, true);
+                EMLogger.LogException("读取文件出错，使用默认参数：" + ex.Message + "==>" + controlPanelParamterFilePath, true);
                 controlPanelParamter = new ControlPanelParamter();
             }
         }

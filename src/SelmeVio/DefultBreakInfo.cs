@@ -38,7 +38,7 @@ namespace SelmeVio
             }
             catch (Exception ex)
             {
-                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + DefultBreakInfoParamterFilePath, true);
+                EMLogger.LogException("读取文件出错，使用默认参数：" + ex.Message + "==>" + DefultBreakInfoParamterFilePath, true);
                 DefultBreakInfoParamter = new DefultBreakInfo();
             }
         }

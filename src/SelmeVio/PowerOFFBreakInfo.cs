@@ -38,7 +38,7 @@ namespace SelmeVio
             }
             catch (Exception ex)
             {
-                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + PowerOFFBBreakInfoParamterFilePath, true);
+                EMLogger.LogException("读取文件出错，使用默认参数：" + ex.Message + "==>" + PowerOFFBBreakInfoParamterFilePath, true);
                 PowerOFFBBreakInfoParamter = new PowerOFFBreakInfo();
             }
         }

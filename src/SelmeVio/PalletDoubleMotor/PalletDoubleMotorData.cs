@@ -129,7 +129,7 @@ namespace SelmeVio.PalletDoubleMotor
             }
             catch (Exception ex)
             {
-                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + ofFilePath, true);
+                EMLogger.LogException("读取文件出错，使用默认参数：" + ex.Message + "==>" + ofFilePath, true);
                 inst = new PalletDoubleMotorData();
             }
         }

@@ -77,7 +77,7 @@ namespace SelmeVio
             }
             catch (Exception ex)
             {
-                EMLogger.LogException("读取文件出错, 使用默认参数:" + ex.Message + "==>" + strFilePath, true);
+                EMLogger.LogException("读取文件出错，使用默认参数：" + ex.Message + "==>" + strFilePath, true);
                 onlineCutParaSt = new OnlineCutParaSt();
             }
         }
